@@ -1,0 +1,1 @@
+<%@ Page %><% Session.Abandon(); %>
