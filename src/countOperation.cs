@@ -36,15 +36,18 @@ public class countOperation
 
     public static void countAddOne(string name)
     {
-        application.Lock();
-        application[name] = (int)application[name] + 1;
-        application.UnLock();
+        countAdd(name, 1);
     }
 
     public static void countSubOne(string name)
     {
+        countAdd(name, -1);
+    }
+
+    static void countAdd(string name, int step)
+    {
         application.Lock();
-        application[name] = (int)application[name] - 1;
+        application[name] = (int)application[name] + step;
         application.UnLock();
     }
 }
